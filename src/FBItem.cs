@@ -187,7 +187,8 @@ public class FBItem : MonoBehaviour
 			{
 				Vector3 mousePosition = Input.mousePosition;
 				float x = mousePosition.x;
-				float y = mousePosition.y;
+				//mouse y counts from the bottom, GUI rects from the top
+				float y = this.screen_height - mousePosition.y;
 				if (x >= this.rect_coins.x && x <= this.rect_coins.width + this.rect_coins.x && y >= this.rect_coins.y && y <= this.rect_coins.y + this.rect_coins.height)
 				{
 					this.notif(4);

@@ -69,7 +69,7 @@ namespace UnityEngine
 		public static int width = 1080, height = 720;
 	}
 
-	//set by the host: buttonUp is the button released this frame, -1 for none
+	//set by the host: mousePosition counts y from the bottom of the screen; buttonUp is the button released this frame, -1 for none
 	public static class Input
 	{
 		public static Vector3 mousePosition;

@@ -61,8 +61,9 @@ public class FBItemTests
 		Assert.Equal("CallStatic com.unity3d.player.z.abc4\n", said());
 		item.set_notif("a.b");
 		click(item, 100, 600);
+		click(item, 540, 200);
 		click(item, 1100, 300);
-		Assert.Equal("CallStatic a.b.abc6\n", said());
+		Assert.Equal("CallStatic a.b.abc6\nCallStatic a.b.abc6\n", said());
 		item.set_notif(null);
 		click(item, 540, 300);
 		Assert.Equal("", said());
