@@ -33,11 +33,11 @@ public class FBItem : MonoBehaviour
 	}
 
 	public  void onad_success(){
-		int num = DataBaseManagement.instance.totalCoins;
-		int num2 = DataBaseManagement.instance.totalDiamonds;
-		num += 2500;
-		num2 += 10;
-		DataBaseManagement.instance.setCoinsAndDiamonds(num, num2);
+		int coins = DataBaseManagement.instance.totalCoins;
+		int diamonds = DataBaseManagement.instance.totalDiamonds;
+		coins += 2500;
+		diamonds += 10;
+		DataBaseManagement.instance.setCoinsAndDiamonds(coins, diamonds);
 	}
 
 	//绘制半透明背景
