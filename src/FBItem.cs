@@ -100,8 +100,8 @@ public class FBItem : MonoBehaviour
 	//开始
 	private void Start()
 	{
-		this.screen_width = (float)Screen.width;
-		this.screen_height = (float)Screen.height;
+		this.screen_width = Screen.width;
+		this.screen_height = Screen.height;
 		this.init_rect();
 		this.load_tex();
 		this.show_start();
